@@ -55,23 +55,23 @@ namespace DistributedReportsConfig
         {
             try
             {
-                string strConfigapationPath;
+                string strConfigurationPath;
                 using (Microsoft.Win32.RegistryKey objInstallationRegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Security Systems\Platform"))
                 {
-                    strConfigapationPath = Convert.ToString(objInstallationRegKey.GetValue("InstallationPath"));
+                    strConfigurationPath = Convert.ToString(objInstallationRegKey.GetValue("InstallationPath"));
                     // Convert.ToString turns a missing InstallationPath value into an empty
                     // string, so that case shows Path_not_found instead of throwing.
-                    if(strConfigapationPath.Length == 0)
+                    if(strConfigurationPath.Length == 0)
                     {
                         MessageBox.Show(ResxManager.Path_not_found);
                         return;
                     }
                     // The install path is expected without a trailing backslash, e.g. "C:\P"
                     // becomes "C:\P\Tools\DistributedBISReports\DistributedBISReportConfig.exe".
-                    strConfigapationPath += @"\Tools\DistributedBISReports\DistributedBISReportConfig.exe";
+                    strConfigurationPath += @"\Tools\DistributedBISReports\DistributedBISReportConfig.exe";
 
                     // Returns once the process is started and does not wait for it to exit.
-                    System.Diagnostics.Process.Start(strConfigapationPath,strGUIDKey);
+                    System.Diagnostics.Process.Start(strConfigurationPath,strGUIDKey);
                 }
             }
             catch (Exception exc)
