@@ -91,7 +91,6 @@ namespace DistributedReportsConfig
                     {
                         customServices.RemoveItemFromGroup(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId,
                             secondItem);
-                        INviLayoutServiceEx iService = customServices as INviLayoutServiceEx;
                     }
                 }
             }
@@ -111,8 +110,6 @@ namespace DistributedReportsConfig
                 {
                     customServices.RemoveItemFromGroup(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId,
                         secondItem);
-                    INviLayoutServiceEx iService = customServices as INviLayoutServiceEx;
-                   
                 }
 
             }

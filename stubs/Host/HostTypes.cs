@@ -116,10 +116,8 @@ namespace Bis.Core.Navigation
 		void RemoveItemFromGroup(string groupId, INviItem item);
 	}
 
-	public interface INviLayoutServiceEx : INviLayoutService { }
-
 	/// <summary>The host's layout service: keeps the items of each group.</summary>
-	public class NviLayoutService : INviLayoutServiceEx
+	public class NviLayoutService : INviLayoutService
 	{
 		private readonly Dictionary<string, List<INviItem>> groups = new Dictionary<string, List<INviItem>>();
 
