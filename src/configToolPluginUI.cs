@@ -78,8 +78,8 @@ namespace DistributedReportsConfig
             {
                 // Any failure, such as an exception from the registry read or a missing program
                 // file, is shown and logged here and never leaves the click handler.
-                System.Windows.Forms.MessageBox.Show(exc.Message.ToString());
-                Bis.Core.BisLogger.Instance.WriteError(exc.Message.ToString());
+                System.Windows.Forms.MessageBox.Show(exc.Message);
+                Bis.Core.BisLogger.Instance.WriteError(exc.Message);
                 return;
             }
         }
