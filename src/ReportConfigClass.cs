@@ -18,7 +18,7 @@ namespace DistributedReportsConfig
         /// <summary>
         /// Stays null until a licensed load creates it, so earlier ExistItem calls receive null.
         /// </summary>
-        private  INviItem secondItem;
+        private  INviItem toolsItem;
         private string displayName = ResxManager.Distributed_reports_configuration;
         private string description = ResxManager.Configure_Distributed_reports_description;
         private string rootName = ResxManager.Rootname;
@@ -75,29 +75,29 @@ namespace DistributedReportsConfig
             {
                 if (IsLicensed() == true)
                 {
-                    if (customServices.ExistItem(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId, secondItem) == false)
+                    if (customServices.ExistItem(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId, toolsItem) == false)
                     {
                         // Stored in the field so that later existence checks and removals use this
                         // same instance.
-                        secondItem = NviItem.DoMake(itemDisplayName, itemIcon, itemViewerName, null, null, 1000);
+                        toolsItem = NviItem.DoMake(itemDisplayName, itemIcon, itemViewerName, null, null, 1000);
                         customServices.AddItemToGroup(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId,
-                            secondItem);
+                            toolsItem);
 
                     }
                 }
                 else
                 {
-                    if (customServices.ExistItem(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId, secondItem) == true)
+                    if (customServices.ExistItem(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId, toolsItem) == true)
                     {
                         customServices.RemoveItemFromGroup(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId,
-                            secondItem);
+                            toolsItem);
                     }
                 }
             }
         }
 
         /// <summary>
-        /// secondItem is kept after removal, so the next licensed load finds it absent and creates
+        /// toolsItem is kept after removal, so the next licensed load finds it absent and creates
         /// a new item.
         /// </summary>
         public void OnUnloadConfiguration(IServiceProvider services)
@@ -106,10 +106,10 @@ namespace DistributedReportsConfig
             
             if (null != customServices)
             {
-                if (customServices.ExistItem(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId, secondItem) == true)
+                if (customServices.ExistItem(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId, toolsItem) == true)
                 {
                     customServices.RemoveItemFromGroup(Bis.Configuration.Platform.Shared.Interface.PublicDeclares.ToolsGroupId,
-                        secondItem);
+                        toolsItem);
                 }
 
             }

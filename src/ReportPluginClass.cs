@@ -16,7 +16,7 @@ namespace DistributedReportsConfig
 
         protected override IConfiguratorClass ConfiguratorClass
         {
-            // Each read creates a new ReportConfigClass, and secondItem is kept per instance.
+            // Each read creates a new ReportConfigClass, and toolsItem is kept per instance.
             get { return new ReportConfigClass(); }
         }
 	}
